@@ -349,8 +349,8 @@ namespace CYNOTEC.Controls.WeldeRa
             int phoenixWidth = 50;
             int heightPhoenix = 92;
 
-            RectangleF rectFuse1 = new RectangleF(pinLeft, nextTop, 40, 50);
-            SizeF roundingSize = new SizeF(6, 6);
+            XRect rectFuse1 = new XRect(pinLeft, nextTop, 40, 50);
+            XSize roundingSize = new XSize(6, 6);
             xGraphics.DrawRoundedRectangle(XPens.Goldenrod, XBrushes.Yellow, rectFuse1, roundingSize);
             XRect xRectPin = new XRect(rectFuse1.Location, rectFuse1.Size);
             // Shrinks the 40 x 50 fuse box by 4 on each side, leaving a 32 x 42 area for the pin.
@@ -379,7 +379,7 @@ namespace CYNOTEC.Controls.WeldeRa
 
 
             nextTop += heightPhoenix + verticalSpacing;
-            rectFuse1 = new RectangleF(pinLeft, nextTop, 40, 50);
+            rectFuse1 = new XRect(pinLeft, nextTop, 40, 50);
             xGraphics.DrawRoundedRectangle(XPens.Goldenrod, XBrushes.Yellow, rectFuse1, roundingSize);
 
             xRectPin = new XRect(rectFuse1.Location, rectFuse1.Size);
