@@ -268,6 +268,8 @@ namespace CYNOTEC.Controls.WeldeRa
             graphics.FillPath(Brushes.Yellow, path2);
             graphics.DrawPath(Pens.Goldenrod, path2);
             DrawPhoenix(graphics, ref rectPhoenix2);
+            path1.Dispose();
+            path2.Dispose();
 
             foreach(IConnectorPin pin in _connectorCommon.Pins)
             {
