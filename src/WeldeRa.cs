@@ -226,7 +226,7 @@ namespace CYNOTEC.Controls.WeldeRa
 
             int heightSMA = 36;
 
-            int heightLogo = 50;
+            int heightFuse = 50;
 
             int verticalSpacing = 4;
 
@@ -236,15 +236,15 @@ namespace CYNOTEC.Controls.WeldeRa
             Rectangle rectFuse1 = new Rectangle(left, nextTop, 40, 50);
             GraphicsPath path1 = RoundedRectangle.Create(rectFuse1, 6);
             // Centres the 36 px socket vertically in the 50 px fuse row: 70 + (50 - 36) / 2 = 77.
-            Rectangle rectSMA1 = new Rectangle(left + 70, nextTop + (heightLogo - heightSMA) / 2, heightSMA, heightSMA);
-            nextTop += heightLogo + verticalSpacing;
+            Rectangle rectSMA1 = new Rectangle(left + 70, nextTop + (heightFuse - heightSMA) / 2, heightSMA, heightSMA);
+            nextTop += heightFuse + verticalSpacing;
             Rectangle rectPhoenix1 = new Rectangle(left, nextTop, phoenixWidth, heightPhoenix);
 
             nextTop += heightPhoenix + verticalSpacing;
             Rectangle rectFuse2 = new Rectangle(left, nextTop, 40, 50);
             GraphicsPath path2 = RoundedRectangle.Create(rectFuse2, 6);
-            Rectangle rectSMA2 = new Rectangle(left + 70, nextTop + (heightLogo - heightSMA) / 2, heightSMA, heightSMA);
-            nextTop += heightLogo + verticalSpacing;
+            Rectangle rectSMA2 = new Rectangle(left + 70, nextTop + (heightFuse - heightSMA) / 2, heightSMA, heightSMA);
+            nextTop += heightFuse + verticalSpacing;
             Rectangle rectPhoenix2 = new Rectangle(left, nextTop, phoenixWidth, heightPhoenix);
 
 
@@ -344,7 +344,7 @@ namespace CYNOTEC.Controls.WeldeRa
 
             float heightSMA = 36;
 
-            float heightLogo = 50;
+            float heightFuse = 50;
 
             int verticalSpacing = 4;
 
@@ -360,12 +360,12 @@ namespace CYNOTEC.Controls.WeldeRa
             _connectorCommon.Pins[6].DrawPdfPin(xGraphics, xRectPin);
             _connectorCommon.Pins[6].DrawPdfPinName(xGraphics, xRectPin, -50);
 
-            XRect rectSMA1 = new XRect(pinLeft + 70, nextTop + (heightLogo - heightSMA) / 2, heightSMA, heightSMA);
+            XRect rectSMA1 = new XRect(pinLeft + 70, nextTop + (heightFuse - heightSMA) / 2, heightSMA, heightSMA);
             _connectorCommon.Pins[4].DrawPdfPin(xGraphics, rectSMA1);
             // The socket names take a positive offset, while all other pins use -50.
             _connectorCommon.Pins[4].DrawPdfPinName(xGraphics, rectSMA1, 50);
 
-            nextTop += heightLogo + verticalSpacing;
+            nextTop += heightFuse + verticalSpacing;
             XRect rectPhoenix1 = new XRect(pinLeft, nextTop, phoenixWidth, heightPhoenix);
             DrawPdfPhoenix(xGraphics, ref rectPhoenix1);
             // Uses the pin width for both sides, so this square matches the screen pin only while
@@ -389,11 +389,11 @@ namespace CYNOTEC.Controls.WeldeRa
             _connectorCommon.Pins[7].DrawPdfPin(xGraphics, xRectPin);
             _connectorCommon.Pins[7].DrawPdfPinName(xGraphics, xRectPin, -50);
 
-            XRect rectSMA2 = new XRect(pinLeft + 70, nextTop + (heightLogo - heightSMA) / 2, heightSMA, heightSMA);
+            XRect rectSMA2 = new XRect(pinLeft + 70, nextTop + (heightFuse - heightSMA) / 2, heightSMA, heightSMA);
             _connectorCommon.Pins[5].DrawPdfPin(xGraphics, rectSMA2);
             _connectorCommon.Pins[5].DrawPdfPinName(xGraphics, rectSMA2, 50);
 
-            nextTop += heightLogo + verticalSpacing;
+            nextTop += heightFuse + verticalSpacing;
             XRect rectPhoenix2 = new XRect(pinLeft, nextTop, phoenixWidth, heightPhoenix);
             DrawPdfPhoenix(xGraphics, ref rectPhoenix2);
 
