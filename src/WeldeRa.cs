@@ -182,7 +182,7 @@ namespace CYNOTEC.Controls.WeldeRa
             _connectorCommon.Pins[pinIndex + 1].SetLocation(rect.X + 5, rect.Y + rect.Height - (pinSize + 4));
         }
 
-        private void SetLittleFuseLocation(Rectangle rect, int pinIndex)
+        private void SetLittelFuseLocation(Rectangle rect, int pinIndex)
         {
             _connectorCommon.Pins[pinIndex].SetLocation(rect.X, rect.Y);
         }
@@ -257,8 +257,8 @@ namespace CYNOTEC.Controls.WeldeRa
             SetSMAPinLocation(rectSMA1, 4);
             SetSMAPinLocation(rectSMA2, 5);
 
-            SetLittleFuseLocation(rectFuse1, 6);
-            SetLittleFuseLocation(rectFuse2, 7);
+            SetLittelFuseLocation(rectFuse1, 6);
+            SetLittelFuseLocation(rectFuse2, 7);
 
             // Bodies are filled before the pin loop so that the pins draw on top of them.
             graphics.FillPath(Brushes.Yellow, path1);
