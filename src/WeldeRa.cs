@@ -206,7 +206,7 @@ namespace CYNOTEC.Controls.WeldeRa
                 return;
             }
 
-            Rectangle rect = new Rectangle(0, 0, (Width), (Height));
+            Rectangle rect = new Rectangle(0, 0, Width, Height);
 
             // The panel is drawn first so that the bodies and pins are painted over it.
             DrawConnectorPanel(e.Graphics, ref rect);
