@@ -233,7 +233,7 @@ namespace CYNOTEC.Controls.WeldeRa
             int phoenixWidth = 50;
             int heightPhoenix = 92;
 
-            Rectangle rectFuse1 = new Rectangle(left, nextTop, 40, 50);
+            Rectangle rectFuse1 = new Rectangle(left, nextTop, 40, heightFuse);
             GraphicsPath path1 = RoundedRectangle.Create(rectFuse1, 6);
             // Centres the 36 px socket vertically in the 50 px fuse row: 70 + (50 - 36) / 2 = 77.
             Rectangle rectSMA1 = new Rectangle(left + 70, nextTop + (heightFuse - heightSMA) / 2, heightSMA, heightSMA);
@@ -241,7 +241,7 @@ namespace CYNOTEC.Controls.WeldeRa
             Rectangle rectPhoenix1 = new Rectangle(left, nextTop, phoenixWidth, heightPhoenix);
 
             nextTop += heightPhoenix + verticalSpacing;
-            Rectangle rectFuse2 = new Rectangle(left, nextTop, 40, 50);
+            Rectangle rectFuse2 = new Rectangle(left, nextTop, 40, heightFuse);
             GraphicsPath path2 = RoundedRectangle.Create(rectFuse2, 6);
             Rectangle rectSMA2 = new Rectangle(left + 70, nextTop + (heightFuse - heightSMA) / 2, heightSMA, heightSMA);
             nextTop += heightFuse + verticalSpacing;
@@ -351,7 +351,7 @@ namespace CYNOTEC.Controls.WeldeRa
             int phoenixWidth = 50;
             int heightPhoenix = 92;
 
-            XRect rectFuse1 = new XRect(pinLeft, nextTop, 40, 50);
+            XRect rectFuse1 = new XRect(pinLeft, nextTop, 40, heightFuse);
             XSize roundingSize = new XSize(6, 6);
             xGraphics.DrawRoundedRectangle(XPens.Goldenrod, XBrushes.Yellow, rectFuse1, roundingSize);
             XRect xRectPin = new XRect(rectFuse1.Location, rectFuse1.Size);
@@ -381,7 +381,7 @@ namespace CYNOTEC.Controls.WeldeRa
 
 
             nextTop += heightPhoenix + verticalSpacing;
-            rectFuse1 = new XRect(pinLeft, nextTop, 40, 50);
+            rectFuse1 = new XRect(pinLeft, nextTop, 40, heightFuse);
             xGraphics.DrawRoundedRectangle(XPens.Goldenrod, XBrushes.Yellow, rectFuse1, roundingSize);
 
             xRectPin = new XRect(rectFuse1.Location, rectFuse1.Size);
